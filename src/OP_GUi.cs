@@ -14,7 +14,8 @@ public class OP_GUi : MonoBehaviour {
 	
 	}
 	void OnGUI(){
-		// The click result is not read, so pressing Start does nothing.
-		GUI.Button(new Rect(x,y,hx,hy),"Start");
+		if(GUI.Button(new Rect(x,y,hx,hy),"Start")){
+			Application.LoadLevel("field");
+		}
 	}
 }

@@ -18,7 +18,7 @@ public class shikumitaiyou : MonoBehaviour
     float arx = 150;
     float ary = 450;
 
-    void Srart()
+    void Start()
     {
         
         co = 0;

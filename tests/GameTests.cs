@@ -31,6 +31,7 @@ public class GameTests {
 
 	[Fact]
 	public void title_menu(){
+		Assert.Contains("load field",run(new Host("OP"),"click Start"));
 		Host host=new Host("OP");
 		Assert.DoesNotContain("button Load ",run(host,"wait 359"));
 		string menu=run(host,"wait 1");
