@@ -208,6 +208,8 @@ public class battle : MonoBehaviour {
 				mode=Mode.battlemode;
 				if(matype==MagicType.freeze){
 					mode=Mode.selectmode;	
+				}else{
+					decideBattelInit();
 				}
 				break;
 			case Mode.selectmode:
@@ -229,12 +231,13 @@ if(mode!=Mode.battlemode&&mode!=Mode.winmode&&mode!=Mode.revelup){
 		}
 }
 			///MAGICMODE////////////
-if(mode!=Mode.battlemode&&mode!=Mode.selectmode){
+if(mode!=Mode.battlemode&&mode!=Mode.selectmode&&mode!=Mode.winmode&&mode!=Mode.revelup){
 	if(menu==Menu.magic){
 		// The arrow shifts right only on the first entry, so repeated Returns don't keep moving
 		// it.
 		if(mode!=Mode.magicselect){
 			arrayx+=200;
+			matype=MagicType.frame;
 		}
 		mode=Mode.magicselect;
 		}
@@ -508,7 +511,6 @@ arrayy-=20*count;
 			case MagicType.frame:
 				atakk="frame";
 				frame();
-				systemInit();
 				break;
 
 			case MagicType.freeze:
@@ -565,6 +567,8 @@ arrayy-=20*count;
 	void systemInit(){
 		mode=Mode.menumode;
 		menu=Menu.attack;
+		arrayx=170;
+		arrayy=496;
 		page=0;
 		damage=0;
 		playerturn=0;

@@ -102,15 +102,31 @@ public class GameTests {
 		Assert.Contains("box WIN!",r);
 		Assert.Contains("sound win",r);
 		Assert.Contains("load field",run(host,"press return"));
+		// The last kill by magic (frame) wins too.
 		newgame(1);
 		player.exp=4;
 		host=new Host("battle");
+		run(host,"press down");
 		Assert.Contains("box WIN!",run(host,returns(5)));
 		Assert.Contains("sound lev",run(host,"press return"));
 		Assert.Contains("box LEVEL UP!",run(host,"press return"));
 		Assert.Contains("box Player level : 1\\nHP : 110 / 110",run(host,"press return"));
 		Assert.Contains("box POWER : 23",run(host,"press return"));
 		Assert.Contains("load field",run(host,"press return"));
+	}
+
+	[Fact]
+	public void battle_magic_frame(){
+		newgame(3);
+		Host host=new Host("battle");
+		// Into the magic list, down to freeze, back out: a second trip starts at frame.
+		Assert.Contains("texture arrow (370,536,30,30)",run(host,"press down","press return","press down"));
+		Assert.Contains("texture arrow (170,516,30,30)",run(host,"press backspace"));
+		Assert.Contains("box frame of player  !!!",run(host,"press return","press return","press return"));
+		string r=run(host,"press return");
+		Assert.Equal(3,Regex.Matches(r,"texture hpber \\(\\d+,300,0,10\\)").Count);
+		Assert.DoesNotContain("object xchu(Clone) (0,0,0)",r);
+		Assert.Contains("texture arrow (170,496,30,30)",run(host,returns(7)));
 	}
 
 	[Fact]
