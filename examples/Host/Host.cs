@@ -15,9 +15,6 @@ public class Host {
 
 	public Host(string scene){
 		Time.time=0;
-		GUI.click=null;
-		GUI.slide=-1;
-		Application.load=null;
 		load(scene);
 	}
 	void load(string scene){

@@ -15,7 +15,7 @@ namespace UnityEngine {
 		public static float slidevalue;
 
 		static void draw(string kind,string text,Rect r){
-			drawn.Add(kind+" "+(text ?? string.Empty).Replace("\n","\\n")+" "+r);
+			drawn.Add(kind+" "+text.Replace("\n","\\n")+" "+r);
 		}
 		public static bool Button(Rect r,string text){
 			draw("button",text,r);
