@@ -30,6 +30,7 @@ public class ST_tool : MonoBehaviour {
 		style=new GUIStyle();
 		style.fontSize=50;
 hp=100;
+		hpmax=100;
 		hit=100;
 	
 	}
@@ -129,7 +130,7 @@ hp=100;
 		GUI.Label(new Rect(550,500,100,100),"Attack count:"+count,style);
 		
 		if(GUI.Button(new Rect(550,600,100,50),"Reset")){
-			// Reset refills to hpmax, so hpmax is 0 until its slider is moved.
+			// Reset refills to hpmax.
 			hp=hpmax;
 			count=0;
 			miss=0;

@@ -209,6 +209,9 @@ public class battle : MonoBehaviour {
 				if(matype==MagicType.freeze){
 					mode=Mode.selectmode;	
 				}else{
+					// The spell aims at the last enemy, as the target select does, since enemies fall from
+					// the end.
+					enecount=player.enemynum-1;
 					decideBattelInit();
 				}
 				break;
@@ -218,7 +221,9 @@ public class battle : MonoBehaviour {
 				break;
 			case Mode.battlemode:
 				battleDraw();
-				break;
+				// The Return that ends a round only brings the menu back, so the checks below wait for
+				// the next one.
+				return;
 			case Mode.revelup:
 				revelup();
 				break;
@@ -273,6 +278,10 @@ arrayy-=20*count;
 		}
 	}
 	void menuinput(){
+		// The mouse buttons, and a Return on sun, change menu or count alone, so the cursor is put
+		// back on menu first.
+		count=(int)menu;
+		arrayy=496+20*count;
 		if(Input.GetKeyDown("down")||Input.GetKeyDown("right")){
 			count++;
 			menu+=1;
@@ -371,24 +380,25 @@ arrayy-=20*count;
 		
 	}
 	void battleDraw(){
-		// A win is counted by zero slots. Slot 0 starts as 0, so one zero is present from the
-		// start unless the player took that slot.
+		// The battle is won when no slot holds a living enemy: dead, empty and the player's slots
+		// are all counted.
 		deathnum=0;
 		for(int i=0; i<maxturn; i++){
-			if(turn[i]==0){
+			if(turn[i]<=0){
 				deathnum++;
 			}
 		}
 		if(deathnum>=player.enemynum+1){
 			wi.audio.Play();
 			mode=Mode.winmode;
+			return;
 		}
 		if(player.hp<=0){
 			Application.LoadLevel("gameover");
 		}
-		// The round is over once nowturn has passed the last slot on a damage page, so the state
-		// resets to the menu.
-		if(nowturn-0.5f>maxturn-1&&page==3){
+		// The round is over once the last slot's damage page has shown, so the state resets to the
+		// menu.
+		if(nowturn-0.5f>=maxturn-1&&page==3){
 			systemInit();
 		}
 		nowturn+=0.5f;
@@ -498,9 +508,6 @@ arrayy-=20*count;
 		case Menu.attack:
 			atakk="attack";
 			if(page==3){
-				enemyhp[enei]-=damage;
-				if(enemyhp[enei]<0)
-					enemyhp[enei]=0;
 				efe.transform.Translate(ef*2);
 			}
 			break;
@@ -523,8 +530,6 @@ arrayy-=20*count;
 			}
 				break;
 		}
-		// For a plain attack this runs after the subtraction in the attack case, so the damage
-		// counts twice.
 		if( page==3){
 			enemyhp[enei]-=damage;
 			if(enemyhp[enei]<0)
@@ -532,7 +537,7 @@ arrayy-=20*count;
 			if(enemyhp[enei]<=0){
 				//death
 				Destroy(enemy[enei]);
-				turn[enei]=0;
+				turn[enei+1]=0;
 				player.exp++;
 				maxturn--;
 				player.enemynum--;

@@ -170,7 +170,7 @@ public class player : MonoBehaviour {
 			// Touching the cube restores full HP and MP.
 			hp=hpmax;
 			mp=mpmax;
-			Destroy(c);
+			Destroy(c.gameObject);
 			audio.Play();
 		}
 	}

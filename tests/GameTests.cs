@@ -88,10 +88,19 @@ public class GameTests {
 		string r=run(host,"press return");
 		Assert.Contains("object xchu(Clone) (0,0,0)",r);
 		Assert.DoesNotContain("object xchu(Clone) (25,0,0)",r);
-		r=run(host,"press return","press return");
+		// The living enemy takes the next turn.
+		Assert.Contains("box attack of xchu  !!!",run(host,"press return"));
+		r=run(host,"press return");
 		Assert.Contains("box 3p damage to player  !!!",r);
 		Assert.Contains("HP : 0/100",r);
 		Assert.Contains("load gameover",run(host,"press return"));
+		// A hit takes its damage off once: 2 of the enemy's 5 HP.
+		newgame(1);
+		player.power=10;
+		host=new Host("battle");
+		Assert.Contains("texture hpber (245,300,30,10)",run(host,returns(4)));
+		// The round ends with the enemy's hit, and no page tells of it again.
+		Assert.DoesNotContain("box attack of xchu",run(host,returns(3)));
 	}
 
 	[Fact]
@@ -108,8 +117,9 @@ public class GameTests {
 		host=new Host("battle");
 		run(host,"press down");
 		Assert.Contains("box WIN!",run(host,returns(5)));
-		Assert.Contains("sound lev",run(host,"press return"));
-		Assert.Contains("box LEVEL UP!",run(host,"press return"));
+		r=run(host,"press return");
+		Assert.Contains("sound lev",r);
+		Assert.Contains("box LEVEL UP!",r);
 		Assert.Contains("box Player level : 1\\nHP : 110 / 110",run(host,"press return"));
 		Assert.Contains("box POWER : 23",run(host,"press return"));
 		Assert.Contains("load field",run(host,"press return"));
@@ -125,14 +135,24 @@ public class GameTests {
 		Assert.Contains("box frame of player  !!!",run(host,"press return","press return","press return"));
 		string r=run(host,"press return");
 		Assert.Equal(3,Regex.Matches(r,"texture hpber \\(\\d+,300,0,10\\)").Count);
-		Assert.DoesNotContain("object xchu(Clone) (0,0,0)",r);
-		Assert.Contains("texture arrow (170,496,30,30)",run(host,returns(7)));
+		Assert.DoesNotContain("object xchu(Clone) (50,0,0)",r);
+		// The round's end brings back the menu.
+		Assert.Contains("texture arrow (170,496,30,30)",run(host,returns(5)));
+		Assert.Contains("texture arrow (170,516,30,30)",run(host,"press down"));
+		// Two rounds of attacks finish the others, and the win leaves none standing.
+		r=run(host,new string[]{"press up"}.Concat(returns(12)).ToArray());
+		Assert.Contains("box WIN!",r);
+		Assert.DoesNotContain("object xchu(Clone)",r);
 	}
 
 	[Fact]
 	public void battle_escape(){
 		newgame(1);
-		Assert.Contains("load field",run(new Host("battle"),"press down","press down","press down","press return"));
+		Host host=new Host("battle");
+		// After a Return on sun, and after a click, the arrow keys still move the cursor along the menu.
+		Assert.Contains("texture arrow (170,496,30,30)",run(host,"press down","press down","press return","press down","press down"));
+		Assert.Contains("texture arrow (170,536,30,30)",run(host,"click escape","press up"));
+		Assert.Contains("load field",run(host,"press down","press return"));
 	}
 
 	[Fact]
