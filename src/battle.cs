@@ -90,9 +90,8 @@ public class battle : MonoBehaviour {
 		// arrays.
 		for(int i=0; i<player.enemynum ; i++){
 			// Enemies are spaced 25 units apart on x, starting at the template's position.
-			int ii=i;
 			//generation of enemy
-			enemy[i]=Instantiate(e,new Vector3(ii*25,e.transform.position.y,e.transform.position.z),e.transform.rotation)as GameObject;
+			enemy[i]=Instantiate(e,new Vector3(i*25,e.transform.position.y,e.transform.position.z),e.transform.rotation)as GameObject;
 			//stus init
 			enemyhp[i]=5;
 			enemypow[i]=15;
@@ -499,10 +498,7 @@ arrayy-=20*count;
 		// Damage is rolled again on each page, so the number shown on page 3 is the one that gets
 		// applied.
 		damage=damageresult(player.power,enemydfe[enei]);
-		Vector3 ef=new Vector3();
-
-		    Vector3 ve = enemy[enei].transform.position;
-		ef=new Vector3(ve.x-efe.transform.position.x,enemy[enei].transform.position.y-efe.transform.position.y,enemy[enei].transform.position.z-efe.transform.position.z);
+		Vector3 ef=new Vector3(enemy[enei].transform.position.x-efe.transform.position.x,enemy[enei].transform.position.y-efe.transform.position.y,enemy[enei].transform.position.z-efe.transform.position.z);
 		switch (me){
 
 		case Menu.attack:
